@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class load : MonoBehaviour {
+        /// <summary>
+        /// Boot scene: keeps the screen awake, then goes to the main page.
+        /// </summary>
+        void Awake()
+        {
+            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+              Application.LoadLevel("Main_page");
+        }
+}
