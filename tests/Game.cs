@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A game started as the example starts it, with its own PlayerPrefs file, driven by the example's commands.</summary>
+public sealed class Game : IDisposable
+{
+	public readonly string Prefs = Path.GetTempFileName();
+	public readonly List<string> Log = new List<string>();
+
+	public Game(params string[] prefs)
+	{
+		File.WriteAllLines(Prefs, prefs);
+		Console.SetError(TextWriter.Null);
+		Car_select_manager.count = 0;
+		input_gamemode.oneWay = input_gamemode.freeDrive = input_gamemode.Timetrial = false;
+		Car_Controller_Kinematic.Horn = false;
+		Screen.sleepTimeout = SleepTimeout.SystemSetting;
+		Engine.Log = Log.Add;
+		Host.Start(Prefs, 7);
+		Run("frames 2");
+	}
+
+	public void Run(params string[] lines) { foreach (var line in lines) Host.Execute(line); }
+
+	public string Saved { get { return File.ReadAllText(Prefs); } }
+
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+
+	public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
+
+	/// <summary>From the main page through car, mode and track selection into a race.</summary>
+	public void Race(string mode = "oneWay", int track = 1)
+	{
+		Run("call Main Camera Play_Up", "frames 2", "call Main Camera Play_Up", "frames 2",
+			"call Main Camera " + mode + "_down", "call Main Camera " + mode + "_Up", "frames 2",
+			"call Main Camera Track" + track + "_Down", "call Main Camera Track" + track + "_UP", "frames 2");
+	}
+
+	public void Dispose() { File.Delete(Prefs); }
+}
