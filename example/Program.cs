@@ -17,6 +17,7 @@ public static class Host
 		Start(args.Length > 0 ? args[0] : "PlayerPrefs.txt", Environment.TickCount);
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) Execute(line);
+		PlayerPrefs.Save();
 	}
 
 	/// <summary>A fresh engine with the build list and scene 0 loaded.</summary>

@@ -37,6 +37,7 @@ public static partial class Scenes
 	{
 		var car = Box(name, null, 0, 0, CarSize, false, "Car_AI");
 		var ai = car.AddComponent<Car_Controller_K_AI>();
+		ai.Torque = 1f;
 		ai.Body_Parent = Make("Body_Parent", car.transform).transform;
 		ai.Body = Painted("Body", ai.Body_Parent, color).transform;
 		ai.carWheels = new Transform[6];

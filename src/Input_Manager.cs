@@ -138,12 +138,12 @@ public class Input_Manager : MonoBehaviour {
     {             
         Front_lights.SetActive(true);
         Instantiate(Horn_Sound, maincamera.transform.position, Quaternion.identity);
-        horn = true;    
+        horn = Car_Controller_Kinematic.Horn = true;
     }
     public void lightOff()
     {         
         Front_lights.SetActive(false);      
-        horn = false;
+        horn = Car_Controller_Kinematic.Horn = false;
     }
 
   //quit btn

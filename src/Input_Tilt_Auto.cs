@@ -17,9 +17,9 @@ public class Input_Tilt_Auto : MonoBehaviour {
 	{		
 	   // A dead zone of ±0.04 on the x tilt; inside it, steering is cleared to straight.
 	   if(Input.acceleration.x < -0.04f) 
-            FC.Input_Turn_Left();
+            FC.Input_Turn_Left_Accel();
         else if(Input.acceleration.x > 0.04f) 
-            FC.Input_Turn_Right();
+            FC.Input_Turn_Right_Accel();
         else
             FC.Input_Turn_Streight_Accel();
         

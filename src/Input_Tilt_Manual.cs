@@ -16,9 +16,9 @@ public class Input_Tilt_Manual : MonoBehaviour {
 	{
        // Same ±0.04 dead zone as the automatic tilt scheme.
        if(Input.acceleration.x < -0.04f) 
-            FC.Input_Turn_Left();
+            FC.Input_Turn_Left_Accel();
         else if(Input.acceleration.x > 0.04f) 
-            FC.Input_Turn_Right();
+            FC.Input_Turn_Right_Accel();
         else
             FC.Input_Turn_Streight_Accel();
 	}

@@ -35,9 +35,11 @@ public sealed class Game : IDisposable
 	public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
 	/// <summary>From the main page through car, mode and track selection into a race.</summary>
-	public void Race(string mode = "oneWay", int track = 1)
+	public void Race(string mode = "oneWay", int track = 1, int car = 0)
 	{
-		Run("call Main Camera Play_Up", "frames 2", "call Main Camera Play_Up", "frames 2",
+		Run("call Main Camera Play_Up", "frames 2");
+		for (int i = 0; i < car; i++) Run("call Main Camera next");
+		Run("call Main Camera Play_Up", "frames 2",
 			"call Main Camera " + mode + "_down", "call Main Camera " + mode + "_Up", "frames 2",
 			"call Main Camera Track" + track + "_Down", "call Main Camera Track" + track + "_UP", "frames 2");
 	}

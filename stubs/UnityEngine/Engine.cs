@@ -22,10 +22,14 @@ namespace UnityEngine
 
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		internal static readonly List<GameObject> objects = new List<GameObject>();
+		internal static readonly List<Collider> colliders = new List<Collider>();
+		internal static readonly List<Camera> cameras = new List<Camera>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
+		internal static bool InFrame;
+		static int framesUnsaved;
 		static int pendingLevel = -1;
 		static bool loading;
 		internal static float now;
@@ -35,8 +39,8 @@ namespace UnityEngine
 		/// <summary>Forgets every scene and object, and reads the PlayerPrefs from the file named.</summary>
 		public static void Reset(string prefsFile, int seed)
 		{
-			scenes.Clear(); objects.Clear(); invokes.Clear(); doomed.Clear(); touching.Clear();
-			pendingLevel = -1; now = 0f; QuitRequested = false;
+			scenes.Clear(); objects.Clear(); colliders.Clear(); cameras.Clear(); invokes.Clear(); doomed.Clear(); touching.Clear();
+			pendingLevel = -1; now = 0f; InFrame = false; QuitRequested = false;
 			Time.timeScale = 1f; AudioListener.volume = 1f;
 			Random.generator = new System.Random(seed);
 			Input.Clear();
@@ -48,7 +52,7 @@ namespace UnityEngine
 		/// <summary>Takes an object and its children out of the scene: it gets no messages until cloned.</summary>
 		public static GameObject Prefab(GameObject root)
 		{
-			foreach (var o in Tree(root)) objects.Remove(o);
+			foreach (var o in Tree(root)) { objects.Remove(o); o.inScene = false; }
 			return root;
 		}
 
@@ -58,6 +62,8 @@ namespace UnityEngine
 			foreach (var o in objects.ToList())
 				if (!Root(o).kept) Kill(o);
 			touching.RemoveWhere(p => p.Item1.destroyed || p.Item2.destroyed);
+			colliders.RemoveAll(c => c.destroyed);
+			cameras.RemoveAll(c => c.destroyed);
 			Application.loadedLevel = index;
 			SceneName = scenes[index].Key;
 			Log("scene: " + SceneName);
@@ -75,9 +81,11 @@ namespace UnityEngine
 			pendingLevel = index;
 		}
 
-		/// <summary>One frame: Start, triggers, Update, Invoke timers, then destroys and a requested scene load.</summary>
+		/// <summary>One frame: Start, triggers, Update, Invoke timers, then destroys and a requested scene load.
+		/// What scripts saved is written to the PlayerPrefs file at a scene load, or once a second at most.</summary>
 		public static void Step()
 		{
+			InFrame = true;
 			now += Time.deltaTime;
 			Input.NextFrame();
 			foreach (var b in Scripts().Where(b => !b.started && b.enabled && b.gameObject.activeInHierarchy))
@@ -100,12 +108,15 @@ namespace UnityEngine
 				if (d.Key is GameObject g) Kill(g);
 				else if (d.Key is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
 			}
+			InFrame = false;
 			if (pendingLevel >= 0)
 			{
 				int level = pendingLevel;
 				pendingLevel = -1;
+				PlayerPrefs.Flush();
 				LoadScene(level);
 			}
+			if (++framesUnsaved >= 60) { framesUnsaved = 0; PlayerPrefs.Flush(); }
 		}
 
 		static List<MonoBehaviour> Scripts()
@@ -116,11 +127,24 @@ namespace UnityEngine
 		/// <summary>Calls Awake on the scripts of an active scene object and its children that have not had it.</summary>
 		internal static void Awaken(GameObject go)
 		{
-			if (loading || !objects.Contains(go) || !go.activeInHierarchy) return;
+			if (loading || !go.inScene || !go.activeInHierarchy) return;
 			foreach (var o in Tree(go))
 				if (o.activeInHierarchy)
 					foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
 						if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+		}
+
+		internal static void Register(Component c)
+		{
+			if (c is Collider col) colliders.Add(col);
+			if (c is Camera cam) cameras.Add(cam);
+		}
+
+		/// <summary>The colliders of active scene objects.</summary>
+		internal static List<Collider> Colliders()
+		{
+			colliders.RemoveAll(c => c.destroyed);
+			return colliders.FindAll(c => c.gameObject.inScene && c.gameObject.activeInHierarchy);
 		}
 
 		internal static IEnumerable<GameObject> Tree(GameObject go)
@@ -168,15 +192,17 @@ namespace UnityEngine
 		/// trigger, start or stop overlapping.</summary>
 		static void Triggers()
 		{
-			var colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+			var active = Colliders();
+			var box = active.Select(c => new[] { c.Min, c.Max }).ToList();
 			var current = new HashSet<Tuple<Collider, Collider>>();
-			for (int i = 0; i < colliders.Count; i++)
-				for (int j = i + 1; j < colliders.Count; j++)
-					if ((colliders[i].isTrigger || colliders[j].isTrigger) && colliders[i].Overlaps(colliders[j]))
-						current.Add(Tuple.Create(colliders[i], colliders[j]));
-			foreach (var p in current.Where(p => !touching.Contains(p) && !touching.Contains(Tuple.Create(p.Item2, p.Item1))))
+			for (int i = 0; i < active.Count; i++)
+				if (active[i].isTrigger)
+					for (int j = 0; j < active.Count; j++)
+						if (j != i && !(active[j].isTrigger && j < i) && Collider.Overlap(box[i][0], box[i][1], box[j][0], box[j][1]))
+							current.Add(i < j ? Tuple.Create(active[i], active[j]) : Tuple.Create(active[j], active[i]));
+			foreach (var p in current.Where(p => !touching.Contains(p)))
 				Touch(p, "OnTriggerEnter");
-			foreach (var p in touching.Where(p => !current.Contains(p) && colliders.Contains(p.Item1) && colliders.Contains(p.Item2)))
+			foreach (var p in touching.Where(p => !current.Contains(p) && active.Contains(p.Item1) && active.Contains(p.Item2)))
 				Touch(p, "OnTriggerExit");
 			touching = current;
 		}
@@ -248,16 +274,19 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) { string k = key.ToString().ToLowerInvariant(); return !frame.Contains(k) && before.Contains(k); }
 	}
 
-	/// <summary>Saved settings, kept in a text file that the host names, one "int|float key value" a line.</summary>
+	/// <summary>Saved settings, kept in a text file that the host names, one "int|float key value" a line. Save
+	/// writes it at once between frames; during frames the player loop batches the writes.</summary>
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 		static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 		static string file;
+		static bool dirty;
 
 		internal static void Load(string path)
 		{
 			file = path;
+			dirty = false;
 			ints.Clear(); floats.Clear();
 			if (!File.Exists(path)) return;
 			foreach (var parts in File.ReadAllLines(path).Select(l => l.Split(' ')).Where(p => p.Length == 3))
@@ -273,7 +302,15 @@ namespace UnityEngine
 
 		public static void Save()
 		{
-			if (file == null) return;
+			dirty = true;
+			if (!Engine.InFrame) Flush();
+		}
+
+		/// <summary>Writes the file if anything was saved since it was last written.</summary>
+		internal static void Flush()
+		{
+			if (file == null || !dirty) return;
+			dirty = false;
 			File.WriteAllLines(file, ints.Select(p => "int " + p.Key + " " + p.Value.ToString(CultureInfo.InvariantCulture))
 				.Concat(floats.Select(p => "float " + p.Key + " " + p.Value.ToString("R", CultureInfo.InvariantCulture))));
 		}

@@ -55,8 +55,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				return Engine.objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy)
-					.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+				return Engine.cameras.FirstOrDefault(c => !c.destroyed && c.enabled && c.gameObject.inScene
+					&& c.tag == "MainCamera" && c.gameObject.activeInHierarchy);
 			}
 		}
 	}

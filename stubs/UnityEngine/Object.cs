@@ -45,6 +45,7 @@ namespace UnityEngine
 				copy.gameObject = clone;
 				copy.Cloned();
 				clone.components.Add(copy);
+				Engine.Register(copy);
 				map[c] = copy;
 			}
 			foreach (var child in source.transform.children.ToList())
@@ -92,6 +93,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		internal bool active = true;
 		internal bool kept;
+		internal bool inScene = true;
 		internal readonly List<Component> components = new List<Component>();
 		public Transform transform { get { return (Transform)components[0]; } }
 
@@ -131,6 +133,7 @@ namespace UnityEngine
 		{
 			var c = new T { gameObject = this };
 			components.Add(c);
+			Engine.Register(c);
 			Engine.Awaken(this);
 			return c;
 		}

@@ -12,9 +12,8 @@ namespace UnityEngine
 		internal Vector3 Min { get { return transform.position + center - size / 2f; } }
 		internal Vector3 Max { get { return transform.position + center + size / 2f; } }
 
-		internal bool Overlaps(Collider o)
+		internal static bool Overlap(Vector3 a, Vector3 b, Vector3 c, Vector3 d)
 		{
-			Vector3 a = Min, b = Max, c = o.Min, d = o.Max;
 			return a.x < d.x && c.x < b.x && a.y < d.y && c.y < b.y && a.z < d.z && c.z < b.z;
 		}
 
@@ -23,20 +22,19 @@ namespace UnityEngine
 		{
 			Vector3 lo = Min, hi = Max;
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
-			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-			float[] l = { lo.x, lo.y, lo.z }, h = { hi.x, hi.y, hi.z };
-			for (int i = 0; i < 3; i++)
-			{
-				if (Math.Abs(d[i]) < 1e-6f)
-				{
-					if (o[i] < l[i] || o[i] > h[i]) return -1f;
-					continue;
-				}
-				float t1 = (l[i] - o[i]) / d[i], t2 = (h[i] - o[i]) / d[i];
-				near = Math.Max(near, Math.Min(t1, t2));
-				far = Math.Min(far, Math.Max(t1, t2));
-			}
+			if (!Slab(ray.origin.x, ray.direction.x, lo.x, hi.x, ref near, ref far)
+				|| !Slab(ray.origin.y, ray.direction.y, lo.y, hi.y, ref near, ref far)
+				|| !Slab(ray.origin.z, ray.direction.z, lo.z, hi.z, ref near, ref far)) return -1f;
 			return near <= far && near >= 0f ? near : -1f;
+		}
+
+		static bool Slab(float o, float d, float lo, float hi, ref float near, ref float far)
+		{
+			if (Math.Abs(d) < 1e-6f) return o >= lo && o <= hi;
+			float t1 = (lo - o) / d, t2 = (hi - o) / d;
+			near = Math.Max(near, Math.Min(t1, t2));
+			far = Math.Min(far, Math.Max(t1, t2));
+			return true;
 		}
 	}
 
@@ -46,18 +44,15 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			float best = float.PositiveInfinity;
-			foreach (var o in Engine.objects)
-				if (o.activeInHierarchy)
-					foreach (var c in o.components)
-						if (c is Collider col)
-						{
-							float t = col.Enter(ray);
-							if (t >= 0f && t <= maxDistance && t < best)
-							{
-								best = t;
-								hitInfo = new RaycastHit { collider = col, distance = t, point = ray.origin + ray.direction * t };
-							}
-						}
+			foreach (var col in Engine.Colliders())
+			{
+				float t = col.Enter(ray);
+				if (t >= 0f && t <= maxDistance && t < best)
+				{
+					best = t;
+					hitInfo = new RaycastHit { collider = col, distance = t, point = ray.origin + ray.direction * t };
+				}
+			}
 			return hitInfo.collider != null;
 		}
 
