@@ -60,14 +60,14 @@ public static partial class Scenes
 		return Engine.Prefab(car);
 	}
 
-	/// <summary>Puts three items on a page at -400 on x and their targets on 0, at heights 100, 0 and -100.</summary>
+	/// <summary>Puts items on a page at -200 on x and their targets at -50 (the first three) or 50, at heights 100, 0 and -100.</summary>
 	static void Slide(Transform page, string[] names, out GameObject[] items, out Transform[] targets)
 	{
 		items = new GameObject[names.Length];
 		targets = new Transform[names.Length];
 		for (int i = 0; i < names.Length; i++)
 		{
-			items[i] = Make(names[i], page, -400, 100 - 100 * (i % 3));
+			items[i] = Make(names[i], page, -200, 100 - 100 * (i % 3));
 			targets[i] = Make(names[i] + "_Point", page, i < 3 ? -50 : 50, 100 - 100 * (i % 3)).transform;
 		}
 	}
@@ -89,6 +89,7 @@ public static partial class Scenes
 		var countdown = clock.gameObject.AddComponent<timer>();
 		countdown.timerText = clock;
 		countdown.Timers = 60;
+		countdown.Timer = 60;
 
 		// Road: three recycled blocks and seven initial segments.
 		var road = cam.AddComponent<Change_Road>();
@@ -141,7 +142,7 @@ public static partial class Scenes
 		Slide(resume.transform, new[] { "Resume_Button", "Retry_Button", "Pause_Home_Button" }, out var pauseButtons, out var pausePoints);
 		pauseUi.resume_btn = pauseButtons[0]; pauseUi.restart_btn = pauseButtons[1]; pauseUi.home_btn = pauseButtons[2];
 		pauseUi.Resume_P = pausePoints[0]; pauseUi.Restart_P = pausePoints[1]; pauseUi.Home_P = pausePoints[2];
-		var buttonStart = Make("Button_Start", resume.transform, -400).transform;
+		var buttonStart = Make("Button_Start", resume.transform, -200).transform;
 		var quit = Make("Quit_Page");
 
 		// Input settings panel and the four input panels

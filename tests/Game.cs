@@ -34,6 +34,18 @@ public sealed class Game : IDisposable
 
 	public static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
+	public static Car_Controller_Kinematic Drive { get { return Find("Player_Car").GetComponent<Car_Controller_Kinematic>(); } }
+	public static Data_Holder DH { get { return Camera.main.GetComponent<Data_Holder>(); } }
+
+	/// <summary>A traffic car placed in a lane as Lane_Instantiater places one.</summary>
+	public static Car_Controller_K_AI Traffic(int lane, float z, int kind = 0)
+	{
+		var car = (GameObject)UnityEngine.Object.Instantiate(DH.Traffic_Cars[kind], new Vector3(DH.Lane_X[lane], 0, z), Quaternion.identity);
+		var ai = car.GetComponent<Car_Controller_K_AI>();
+		ai.Current_Lane = lane;
+		return ai;
+	}
+
 	/// <summary>From the main page through car, mode and track selection into a race.</summary>
 	public void Race(string mode = "oneWay", int track = 1, int car = 0)
 	{

@@ -5,25 +5,13 @@ using Xunit;
 
 public class RaceTests
 {
-	static Car_Controller_Kinematic Drive { get { return Game.Find("Player_Car").GetComponent<Car_Controller_Kinematic>(); } }
-	static Data_Holder DH { get { return Camera.main.GetComponent<Data_Holder>(); } }
-
-	/// <summary>A traffic car placed in a lane as Lane_Instantiater places one.</summary>
-	static Car_Controller_K_AI Traffic(int lane, float z, int kind = 0)
-	{
-		var car = (GameObject)Object.Instantiate(DH.Traffic_Cars[kind], new Vector3(DH.Lane_X[lane], 0, z), Quaternion.identity);
-		var ai = car.GetComponent<Car_Controller_K_AI>();
-		ai.Current_Lane = lane;
-		return ai;
-	}
-
 	[Fact]
 	public void Driving_the_chosen_car_in_its_colour_with_each_input_scheme()
 	{
 		using var g = new Game("int SetCarColor3 6");
 		g.Race(car: 2);
-		var drive = Drive;
-		Assert.Same(DH.playercars[2], drive.gameObject);
+		var drive = Game.Drive;
+		Assert.Same(Game.DH.playercars[2], drive.gameObject);
 		Assert.Equal(Color.red, drive.Body.renderer.material.color);
 		Assert.Same(drive.Camera_Vector, Camera.main.transform.parent);
 		float Change(params string[] lines)
@@ -39,7 +27,7 @@ public class RaceTests
 		Assert.True(Change() > 1);
 		Assert.Equal(drive.speed.ToString(), Game.Text("Speed_Text"));
 		Assert.True(Change("call Main Camera Apply_Brakes") < -3);
-		Assert.Equal(DH.Brakes_ON, drive.Brake_Lights.renderer.material.color);
+		Assert.Equal(Game.DH.Brakes_ON, drive.Brake_Lights.renderer.material.color);
 		float x = X();
 		g.Run("call Main Camera Release_Brakes", "tilt -0.5", "frames 10", "tilt 0");
 		Assert.True(X() < x - 0.5f);
@@ -48,7 +36,7 @@ public class RaceTests
 		Assert.True(Change("call Main Camera Accelerate") > 1);
 		Assert.True(Change("call Main Camera Brakes") < -3);
 		Assert.InRange(Change("call Main Camera Normal_Drag"), -3, -0.01f);
-		Assert.Equal(DH.Brakes_OFF, drive.Brake_Lights.renderer.material.color);
+		Assert.Equal(Game.DH.Brakes_OFF, drive.Brake_Lights.renderer.material.color);
 		// Touch, manual throttle
 		g.Run("call Input_Settings Change_Steer_Input");
 		Assert.True(Change("call Main Camera Accelerate") > 1);
@@ -71,10 +59,10 @@ public class RaceTests
 		using var g = new Game();
 		g.Race();
 		g.Run("tilt 0.03", "frames 1");
-		Assert.False(Drive.Make_Left || Drive.Make_Right);
+		Assert.False(Game.Drive.Make_Left || Game.Drive.Make_Right);
 		g.Run("tilt 0.5", "frames 1", "tilt -0.5", "frames 1");
-		Assert.True(Drive.Make_Left);
-		Assert.False(Drive.Make_Right);
+		Assert.True(Game.Drive.Make_Left);
+		Assert.False(Game.Drive.Make_Right);
 	}
 
 	[Fact]
@@ -83,9 +71,9 @@ public class RaceTests
 		using var g = new Game();
 		g.Race();
 		g.Run("call Main Camera Apply_Brakes", "tilt -1", "frames 300");
-		Assert.Equal(Drive.Minimum_Speed, Drive.Current_Speed);
+		Assert.Equal(Game.Drive.Minimum_Speed, Game.Drive.Current_Speed);
 		// Released, the body settles half a metre past where the last turn left it.
-		Assert.InRange(Drive.Body_Parent.position.x, Drive.Pos_Left.position.x - 0.51f, Drive.Pos_Left.position.x);
+		Assert.InRange(Game.Drive.Body_Parent.position.x, Game.Drive.Pos_Left.position.x - 0.51f, Game.Drive.Pos_Left.position.x);
 	}
 
 	[Fact]
@@ -93,17 +81,17 @@ public class RaceTests
 	{
 		using var g = new Game();
 		g.Race("FreeDrive");
-		Assert.Equal(new[] { -4.5f, -1.5f, 1.5f, 4.5f }, DH.Lane_X);
-		float slow = DH.Inst_Time_Min;
+		Assert.Equal(new[] { -4.5f, -1.5f, 1.5f, 4.5f }, Game.DH.Lane_X);
+		float slow = Game.DH.Inst_Time_Min;
 		var seen = new HashSet<GameObject>();
 		for (int i = 0; i < 20; i++)
 		{
 			g.Run("frames 15");
 			seen.UnionWith(Engine.Objects.Where(o => o.tag == "Car_AI"));
 		}
-		Assert.True(DH.Inst_Time_Min < slow - 1);
+		Assert.True(Game.DH.Inst_Time_Min < slow - 1);
 		Assert.True(seen.Count >= 3);
-		Assert.All(seen.Where(c => c), c => Assert.Contains(c.transform.position.x, DH.Lane_X));
+		Assert.All(seen.Where(c => c), c => Assert.Contains(c.transform.position.x, Game.DH.Lane_X));
 		Assert.Contains(seen, c => !c);
 	}
 
@@ -112,14 +100,14 @@ public class RaceTests
 	{
 		using var g = new Game();
 		g.Race();
-		var rear = Traffic(0, 1000);
-		var front = Traffic(0, 1008);
-		var last = Traffic(3, 1000);
-		var beside = Traffic(2, 1000);
-		Traffic(1, 1100, 2);
+		var rear = Game.Traffic(0, 1000);
+		var front = Game.Traffic(0, 1008);
+		var last = Game.Traffic(3, 1000);
+		var beside = Game.Traffic(2, 1000);
+		Game.Traffic(1, 1100, 2);
 		g.Run("frames 20");
-		Assert.Equal(DH.Brakes_ON, rear.Brake_Lights.renderer.material.color);
-		Assert.Equal(DH.Brakes_OFF, front.Brake_Lights.renderer.material.color);
+		Assert.Equal(Game.DH.Brakes_ON, rear.Brake_Lights.renderer.material.color);
+		Assert.Equal(Game.DH.Brakes_OFF, front.Brake_Lights.renderer.material.color);
 		Assert.True(front.transform.position.z - rear.transform.position.z > 8);
 
 		last.Check_For_Turn();
@@ -146,7 +134,7 @@ public class RaceTests
 	{
 		using var g = new Game();
 		g.Race();
-		var ahead = Traffic(2, Drive.transform.position.z + 15);
+		var ahead = Game.Traffic(2, Game.Drive.transform.position.z + 15);
 		g.Run("key space down", "frames 10");
 		Assert.NotNull(Game.Find("Front_Light"));
 		Assert.Same(Camera.main.transform, Game.Find("Horn_Sound(Clone)").transform.parent);
@@ -174,11 +162,11 @@ public class RaceTests
 		var blocks = Camera.main.GetComponent<Change_Road>().Road_Blocks;
 		var first = Engine.Objects.First(o => o.name == "Environment1").transform;
 		// Held under 40, where a touch of traffic is only a bump.
-		for (int i = 0; i < 1000 && Drive.transform.position.z < 2000; i++)
-			g.Run(Drive.Current_Speed > 34 ? "call Main Camera Apply_Brakes" : "call Main Camera Release_Brakes", "frames 5");
+		for (int i = 0; i < 1000 && Game.Drive.transform.position.z < 2000; i++)
+			g.Run(Game.Drive.Current_Speed > 34 ? "call Main Camera Apply_Brakes" : "call Main Camera Release_Brakes", "frames 5");
 		float[] road = blocks.Select(b => b.position.z).OrderBy(z => z).ToArray();
 		Assert.Equal(new[] { road[0], road[0] + 100, road[0] + 200 }, road);
-		Assert.InRange(Drive.transform.position.z, road[0], road[0] + 100);
+		Assert.InRange(Game.Drive.transform.position.z, road[0], road[0] + 100);
 		Assert.Equal(1953f, first.position.z);
 		Assert.True(Engine.Objects.First(o => o.name == "Inisialroad_collider1").GetComponent<Collider>().isTrigger);
 	}
