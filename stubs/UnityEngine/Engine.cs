@@ -105,8 +105,7 @@ namespace UnityEngine
 			foreach (var d in doomed.Where(d => d.Value <= now).ToList())
 			{
 				doomed.Remove(d);
-				if (d.Key is GameObject g) Kill(g);
-				else if (d.Key is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+				if (d.Key is GameObject g && !g.destroyed) Kill(g);
 			}
 			InFrame = false;
 			if (pendingLevel >= 0)

@@ -78,7 +78,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
-		/// <summary>Removes the object at the end of the frame, or t seconds of game time later.</summary>
+		/// <summary>Removes a GameObject and its children at the end of the frame, or t seconds of game time later.</summary>
 		public static void Destroy(Object obj, float t) { Engine.ScheduleDestroy(obj, t); }
 
 		/// <summary>Keeps a root object across scene loads.</summary>
@@ -96,8 +96,6 @@ namespace UnityEngine
 		internal bool inScene = true;
 		internal readonly List<Component> components = new List<Component>();
 		public Transform transform { get { return (Transform)components[0]; } }
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
