@@ -96,7 +96,7 @@ public static class Host
 		if (go == null) return;
 		Console.WriteLine(go.name + " position " + go.transform.position);
 		if (go.renderer != null) Console.WriteLine("  colour " + go.renderer.material.color);
-		if (go.audio != null) Console.WriteLine("  volume " + go.audio.volume.ToString(C));
+		if (go.audio != null) Console.WriteLine("  volume " + go.audio.volume.ToString(C) + ", played " + Display(go.audio.played));
 		foreach (var b in go.GetComponents<MonoBehaviour>())
 			foreach (var f in b.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				Console.WriteLine("  " + b.GetType().Name + "." + f.Name + " = " + Display(f.GetValue(b)));

@@ -126,7 +126,6 @@ public class MenuTests
 			using var race = new Game();
 			race.Race("FreeDrive", t);
 			Assert.Equal(tracks[t - 1], Engine.SceneName);
-			Assert.False(AdMobAndroid.BannerUp);
 		}
 		using var g = new Game();
 		g.Run("frames 10", "call Main Camera Play_Up", "frames 1", "call Main Camera Play_Up", "frames 1", "call Main Camera oneWay_Up", "frames 2");

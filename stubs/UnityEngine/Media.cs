@@ -15,10 +15,9 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public AudioClip clip;
-		/// <summary>The clip that Play last started, and how many times Play was called.</summary>
+		/// <summary>The clip that Play last started.</summary>
 		public AudioClip played;
-		public int plays;
-		public void Play() { played = clip; plays++; }
+		public void Play() { played = clip; }
 	}
 
 	public static class AudioListener
