@@ -71,11 +71,17 @@ public static class Host
 		return go;
 	}
 
-	/// <summary>A UI event: the public method of that name on a script of the object, an enabled one first.</summary>
+	/// <summary>A UI event: the public method of that name on a script of the object, an enabled one first;
+	/// none while the handler's button is hidden.</summary>
 	static void Call(string objectName, string method)
 	{
 		var go = Find(objectName);
 		if (go == null) return;
+		if (Scenes.Buttons.TryGetValue(method, out var button) && Engine.Objects.Contains(button) && !button.activeInHierarchy)
+		{
+			Console.WriteLine(button.name + " is hidden");
+			return;
+		}
 		var target = go.GetComponents<MonoBehaviour>().OrderBy(b => b.enabled ? 0 : 1)
 			.FirstOrDefault(b => b.GetType().GetMethod(method, Type.EmptyTypes) != null);
 		if (target == null) { Console.WriteLine(objectName + " has no method " + method); return; }
@@ -94,7 +100,7 @@ public static class Host
 	{
 		var go = Find(name);
 		if (go == null) return;
-		Console.WriteLine(go.name + " position " + go.transform.position);
+		Console.WriteLine(go.name + " position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
 		if (go.renderer != null) Console.WriteLine("  colour " + go.renderer.material.color);
 		if (go.audio != null) Console.WriteLine("  volume " + go.audio.volume.ToString(C) + ", played " + Display(go.audio.played));
 		foreach (var b in go.GetComponents<MonoBehaviour>())

@@ -76,6 +76,7 @@ public static partial class Scenes
 	{
 		var cam = MainCamera();
 		var press = Sound("button_sound");
+		press.audio.playOnAwake = false;
 		press.AddComponent<sound_set>();
 		var horn = Engine.Prefab(Sound("Horn_Sound"));
 		horn.AddComponent<Destroy_sounds>();

@@ -7,6 +7,8 @@ using UnityEngine.UI;
 public static partial class Scenes
 {
 	static readonly AudioClip Press = new AudioClip("button_press");
+	/// <summary>The button that a handler belongs to: a hidden button cannot be pressed.</summary>
+	public static readonly Dictionary<string, GameObject> Buttons = new Dictionary<string, GameObject>();
 
 	/// <summary>yellow, blue, green, light green, pink, red, white: colour codes 1 to 7.</summary>
 	static Color[] Paints()
@@ -62,7 +64,7 @@ public static partial class Scenes
 		var cam = Make("Main Camera");
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
-		cam.AddComponent<AudioSource>();
+		cam.AddComponent<AudioSource>().playOnAwake = false;
 		return cam;
 	}
 
@@ -73,6 +75,7 @@ public static partial class Scenes
 		music.AddComponent<music_set>();
 		cam.AddComponent<Dont_destroy_sound>().sound = Engine.Prefab(music);
 		var button = Sound("button_sound");
+		button.audio.playOnAwake = false;
 		button.AddComponent<sound_set>();
 
 		var page = cam.AddComponent<animation_page>();
@@ -119,6 +122,8 @@ public static partial class Scenes
 		money.Lockimages = Make("Lock_Image");
 		money.buyButton = Make("Buy_Button");
 		money.playbutton = play;
+		Buttons["Play_Down"] = Buttons["Play_Up"] = play;
+		Buttons["Buy_Button_Down"] = Buttons["Buy_Button_Up"] = money.buyButton;
 		money.btnSound = Press;
 
 		cam.AddComponent<Swipe_car>().car_platform = platform.transform;

@@ -50,7 +50,7 @@ public sealed class Game : IDisposable
 	public void Race(string mode = "oneWay", int track = 1, int car = 0)
 	{
 		Run("call Main Camera Play_Up", "frames 2");
-		for (int i = 0; i < car; i++) Run("call Main Camera next");
+		for (int i = 0; i < car; i++) Run("call Main Camera next", "frames 1");
 		Run("call Main Camera Play_Up", "frames 2",
 			"call Main Camera " + mode + "_down", "call Main Camera " + mode + "_Up", "frames 2",
 			"call Main Camera Track" + track + "_Down", "call Main Camera Track" + track + "_UP", "frames 2");

@@ -12,6 +12,7 @@ public class MenuTests
 		Assert.Equal(new[] { "scene: Boot", "scene: Main_page" }, g.Log.Where(l => l.StartsWith("scene")));
 		var music = Game.Find("background_music");
 		Assert.Equal(0.25f, music.audio.volume);
+		Assert.Equal("background_music", music.audio.played.name);
 		g.Run("call Main Camera Play_Up", "frames 1", "call Main Camera Home_Up", "frames 2");
 		Assert.Equal("Main_page", Engine.SceneName);
 		Assert.Same(music, Game.Find("background_music"));
@@ -55,7 +56,7 @@ public class MenuTests
 	[Fact]
 	public void Car_selection_browses_paints_turns_and_leaves()
 	{
-		using var g = new Game();
+		using var g = new Game("int car3_Unlock3 1");
 		g.Run("call Main Camera Play_Up", "frames 2", "call Main Camera Back");
 		Assert.Equal(0, Car_select_manager.count);
 		for (int i = 0; i < 5; i++) g.Run("call Main Camera next");
@@ -87,6 +88,8 @@ public class MenuTests
 			Assert.NotNull(Game.Find("Buy_Button"));
 			Assert.NotNull(Game.Find("Lock_Image"));
 			Assert.DoesNotContain("car1_Unlock1", g.Saved);
+			g.Run("call Main Camera Play_Up", "frames 2");
+			Assert.Equal("Car_selection", Engine.SceneName);
 		}
 		using (var g = new Game("int saveDollar 10001"))
 		{

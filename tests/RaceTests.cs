@@ -8,7 +8,7 @@ public class RaceTests
 	[Fact]
 	public void Driving_the_chosen_car_in_its_colour_with_each_input_scheme()
 	{
-		using var g = new Game("int SetCarColor3 6");
+		using var g = new Game("int SetCarColor3 6", "int car2_Unlock2 1");
 		g.Race(car: 2);
 		var drive = Game.Drive;
 		Assert.Same(Game.DH.playercars[2], drive.gameObject);
@@ -138,6 +138,7 @@ public class RaceTests
 		g.Run("key space down", "frames 10");
 		Assert.NotNull(Game.Find("Front_Light"));
 		Assert.Same(Camera.main.transform, Game.Find("Horn_Sound(Clone)").transform.parent);
+		Assert.Equal("Horn_Sound", Game.Find("Horn_Sound(Clone)").audio.played.name);
 		Assert.True(ahead.Is_Turning);
 		Assert.Equal(1, ahead.Current_Lane);
 		g.Run("key space up", "frames 2");

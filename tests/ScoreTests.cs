@@ -37,7 +37,7 @@ public class ScoreTests
 		int best = int.Parse(Game.Text("OneWay_Score"));
 		Assert.InRange(best, score, score + 2);
 		Assert.Contains("int saveDollar " + (9990 + best), g.Saved);
-		g.Run("call Main Camera Play_Up", "frames 2", "call Main Camera next", "call Main Camera Buy_Button_Up", "frames 1");
+		g.Run("call Main Camera Play_Up", "frames 2", "call Main Camera next", "frames 1", "call Main Camera Buy_Button_Up", "frames 1");
 		Assert.NotNull(Game.Find("Play_Button"));
 	}
 

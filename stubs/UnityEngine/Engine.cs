@@ -123,14 +123,18 @@ namespace UnityEngine
 			return objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
-		/// <summary>Calls Awake on the scripts of an active scene object and its children that have not had it.</summary>
+		/// <summary>Calls Awake on the scripts of an active scene object and its children that have not had it,
+		/// then plays their sources that play on awake.</summary>
 		internal static void Awaken(GameObject go)
 		{
 			if (loading || !go.inScene || !go.activeInHierarchy) return;
-			foreach (var o in Tree(go))
-				if (o.activeInHierarchy)
-					foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
-						if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+			foreach (var o in Tree(go).Where(o => o.activeInHierarchy))
+			{
+				foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
+					if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+				foreach (var a in o.components.OfType<AudioSource>())
+					if (!a.woken) { a.woken = true; if (a.playOnAwake) a.Play(); }
+			}
 		}
 
 		internal static void Register(Component c)

@@ -15,9 +15,13 @@ namespace UnityEngine
 		public float volume = 1f;
 		public float pitch = 1f;
 		public AudioClip clip;
+		/// <summary>Plays the clip when the object first wakes, as Unity's Play On Awake, on by default.</summary>
+		public bool playOnAwake = true;
+		internal bool woken;
 		/// <summary>The clip that Play last started.</summary>
 		public AudioClip played;
 		public void Play() { played = clip; }
+		internal override void Cloned() { woken = false; }
 	}
 
 	public static class AudioListener
