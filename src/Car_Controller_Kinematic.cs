@@ -112,7 +112,7 @@ public class Car_Controller_Kinematic : MonoBehaviour {
 
 			if(audio.pitch >0)
 			{
-				audio.pitch -= Time.deltaTime*3/Current_Speed;
+				audio.pitch = Mathf.MoveTowards (audio.pitch, 0F, Time.deltaTime*3/Current_Speed);
 			}
 		}
 		//No Input - normal Drag
@@ -122,7 +122,7 @@ public class Car_Controller_Kinematic : MonoBehaviour {
 
 			if(audio.pitch >0)
 			{
-				audio.pitch -= Time.deltaTime*2/Current_Speed;
+				audio.pitch = Mathf.MoveTowards (audio.pitch, 0F, Time.deltaTime*2/Current_Speed);
 			}
 		}
 		
@@ -185,6 +185,7 @@ public class Car_Controller_Kinematic : MonoBehaviour {
 		{
 			Normal_Drag ();
 		}
+		Brake_Lights.renderer.material.color = DH.Brakes_ON;
 	}
 	
 	void Normal_Drag ()
@@ -235,7 +236,7 @@ public class Car_Controller_Kinematic : MonoBehaviour {
 			Stable_Target = Body_Parent.localPosition.x + 0.5f;
 			Body_Parent.localPosition = Vector3.MoveTowards (Body_Parent.localPosition, Pos_Right.localPosition, Turn_Angle * Time.deltaTime);
 			Body_Euler.z = Mathf.LerpAngle (Body_Euler.z, Spring_Sides, Damping_Sides * Time.deltaTime);
-			Body_Parent_Euler.y = Mathf.LerpAngle (Body_Parent_Euler.y, Turn_Angle, Damping_Sides * Time.deltaTime *0.5F);
+			Body_Parent_Euler.y = Mathf.LerpAngle (Body_Parent_Euler.y, Turn_Angle * 0.5F, Damping_Sides * Time.deltaTime);
 			
 			Vector3 temp_Wheel_FL_Euler = Wheel_FL_Parent.localEulerAngles;
 			temp_Wheel_FL_Euler.y = Mathf.MoveTowardsAngle (temp_Wheel_FL_Euler.y, 20, 150 * Time.deltaTime);

@@ -71,9 +71,8 @@ public class Detect_Collision : MonoBehaviour {
 		}
 
 		if (input_gamemode.Timetrial) {
-			// Invoke is queued again each frame while the timer sits at 0, so Carsh may run
-			// several times.
-			if(timer.mycontainer.Timer==0){
+			// Queued once: the car is stopped here, so later frames at 0 skip this.
+			if(timer.mycontainer.Timer==0 && playerCar.GetComponent<Car_Controller_Kinematic>().enabled){
 				playerCar.GetComponent<Car_Controller_Kinematic>().enabled=false;
 				playerCar.audio.volume=0;
 				Invoke("Carsh",1f);

@@ -11,6 +11,8 @@ public class Lane_Instantiater : MonoBehaviour {
 
 	private Data_Holder DH;
 	private int Max_Vehicles;
+	// AI cars overlapping the spawn point; it is safe only when none is.
+	private int Cars_Inside;
 	
 	private void Awake()
 	{
@@ -24,13 +26,13 @@ public class Lane_Instantiater : MonoBehaviour {
 	private void OnTriggerEnter(Collider C1)
 	{
 		if( C1.tag == "Car_AI")
-			IsSafe = false;
+			IsSafe = ++Cars_Inside == 0;
 	}
 	
 	private void OnTriggerExit(Collider C2)
 	{
 		if( C2.tag == "Car_AI")
-			IsSafe = true;
+			IsSafe = --Cars_Inside == 0;
 	}
 
 	private void Start()
