@@ -77,7 +77,7 @@ public class Car_Controller_Kinematic : MonoBehaviour {
 	}
 	
 	void Update () {
-		GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Sound_Volume",1);
+		GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Sound_Volume",1);
 		
 		// Steering rate grows with speed, e.g. Min 2, Max 8, speed 50 of 100 gives 2 + 0.5 × 6 =
 		// 5.

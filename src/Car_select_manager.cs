@@ -43,7 +43,7 @@ public class Car_select_manager : MonoBehaviour {
 		car3_texture=PlayerPrefs.GetInt("SetCarColor3",0);
 		car4_texture=PlayerPrefs.GetInt("SetCarColor4",0);
 		car5_texture=PlayerPrefs.GetInt("SetCarColor5",0);
-		GetComponent<AudioSource>().audio.volume=PlayerPrefs.GetFloat("Sound_Volume",1);
+		GetComponent<AudioSource>().volume=PlayerPrefs.GetFloat("Sound_Volume",1);
 	}
 	/// <summary>
 	/// Clamped to 4, so a sixth car needs this bound, allCars and every count branch changed

@@ -18,10 +18,10 @@ public class Destroy_sounds : MonoBehaviour {
 		if(Car_Controller_Kinematic.Horn)
 		{
 			transform.SetParent(Camera.main.transform);
-			GetComponent<AudioSource>().audio.volume = control;
+			GetComponent<AudioSource>().volume = control;
 		}
 		if(Car_Controller_Kinematic.Horn==false){
-			GetComponent<AudioSource>().audio.volume = control;
+			GetComponent<AudioSource>().volume = control;
 			Destroy(gameObject);
 		}
 	}

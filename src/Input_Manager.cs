@@ -58,8 +58,8 @@ public class Input_Manager : MonoBehaviour {
     
     public void Pause_Down()
     {
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
     /// <summary>
     /// Pause stops the car controller but keeps timeScale, so the resume page animation can still
@@ -79,8 +79,8 @@ public class Input_Manager : MonoBehaviour {
     {
         // Restores the global listener volume so the click and the next scene are audible.
         AudioListener.volume = 1;
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
     public void Home_Up()
     {
@@ -97,8 +97,8 @@ public class Input_Manager : MonoBehaviour {
     {
         audio.volume = 0;
         AudioListener.volume = 1;
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
     public void Retry_Up()
     {
@@ -112,8 +112,8 @@ public class Input_Manager : MonoBehaviour {
     {
         audio.volume = 0;
         AudioListener.volume = 1;
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
 
     public void Resume_Up()
@@ -151,8 +151,8 @@ public class Input_Manager : MonoBehaviour {
     {
         audio.volume = 0;
         AudioListener.volume = 1;
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
 
     public void QuitGame_Up()
@@ -166,8 +166,8 @@ public class Input_Manager : MonoBehaviour {
     {
         audio.volume = 0;
         AudioListener.volume = 1;
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
     public void cancelQuit_Up()
     {
@@ -181,8 +181,8 @@ public class Input_Manager : MonoBehaviour {
 
     public void Setting_Down()
     {
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
 
 
@@ -196,8 +196,8 @@ public class Input_Manager : MonoBehaviour {
 
     public void Close_Down()
     {
-        button_press.GetComponent<AudioSource>().audio.clip = pressSound;
-        button_press.GetComponent<AudioSource>().audio.Play();
+        button_press.GetComponent<AudioSource>().clip = pressSound;
+        button_press.GetComponent<AudioSource>().Play();
     }
     public void Close_Up()
     {

@@ -23,10 +23,10 @@ public class Runtime_sound : MonoBehaviour {
         // Expects the persistent "background_music" object to exist already, or this lookup fails.
         bgsound = GameObject.Find("background_music").audio;
         // Defaults to 1 (full volume) when nothing has been saved.
-        bgsound.GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Music_Volume", 1f);
+        bgsound.volume = PlayerPrefs.GetFloat("Music_Volume", 1f);
         slider_Music.GetComponent<Slider>().value = PlayerPrefs.GetFloat("Music_Volume", 1f);
 
-        btn_sound.GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Sound_Volume", 1f);
+        btn_sound.volume = PlayerPrefs.GetFloat("Sound_Volume", 1f);
         slider_sound.GetComponent<Slider>().value = PlayerPrefs.GetFloat("Sound_Volume", 1f);
     
     }
@@ -40,13 +40,13 @@ public class Runtime_sound : MonoBehaviour {
         if (Music)
         {
 
-            bgsound.GetComponent<AudioSource>().audio.volume = slider_Music.GetComponent<Slider>().value;
+            bgsound.volume = slider_Music.GetComponent<Slider>().value;
         
         }
 
         if (Sound)
         {
-            btn_sound.GetComponent<AudioSource>().audio.volume = slider_sound.GetComponent<Slider>().value;
+            btn_sound.volume = slider_sound.GetComponent<Slider>().value;
         }
     
     

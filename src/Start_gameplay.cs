@@ -20,8 +20,8 @@ public class Start_gameplay : MonoBehaviour {
 
   public void Play_Down(){
     // The clip is swapped on the main camera's source, so one press sound plays at a time.
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void Play_Up(){
     // The loading text is switched on after the load call within the same frame.
@@ -29,22 +29,22 @@ public class Start_gameplay : MonoBehaviour {
     loading_text.SetActive(true);
   }
   public void Home_down(){  
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void Home_Up(){
     Application.LoadLevel("Main_page");  
   }
   public void QuitPage_Down(){  
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void QuitPage_Up(){
     Application.Quit();
   }
   public void cancelQuit_Down(){ 
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void cancelQuit_Up(){
     QuitPage.SetActive(false);

@@ -10,7 +10,7 @@ public class Track_Input_Manager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	  // Sound volume defaults to 1 when never saved.
-	  GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
+	  GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
 	  loading_text.SetActive(false);
 	}
 	
@@ -25,8 +25,8 @@ public class Track_Input_Manager : MonoBehaviour {
   public void back_Down(){
     // An interstitial is shown on pressing back, before the scene changes on release.
     AdMobAndroid.displayInterstital();    
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void back_UP(){
   	Application.LoadLevel("Game_mode"); 
@@ -35,8 +35,8 @@ public class Track_Input_Manager : MonoBehaviour {
   public void Track1_Down(){
     // The banner is destroyed before entering a track, so gameplay has no banner.
     AdMobAndroid.destroyBanner();    
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
 public void Track1_UP(){
     Application.LoadLevel("GamePlay"); 
@@ -44,8 +44,8 @@ loading_text.SetActive(true);
 }
 public void Track2_Down(){
     AdMobAndroid.destroyBanner();    
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
 }
 public void Track2_UP(){
   	Application.LoadLevel("ForestTrack"); 
@@ -53,8 +53,8 @@ loading_text.SetActive(true);
 }
 public void Track3_Down(){
 	AdMobAndroid.destroyBanner();    
-  	Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+  	Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
 public void Track3_UP(){
   	// Scene names must match the build settings exactly, spelling included.
@@ -62,15 +62,15 @@ public void Track3_UP(){
 loading_text.SetActive(true);
 }
  public void QuitPage_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void QuitPage_Up(){
     Application.Quit();
   }
   public void cancelQuit_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void cancelQuit_Up(){
     QuitPage.SetActive(false);

@@ -66,8 +66,8 @@ public class dollar_save : MonoBehaviour {
 	}
 
 	public void Buy_Button_Down () {
-  	Camera.main.GetComponent<AudioSource>().audio.clip = btnSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+  	Camera.main.GetComponent<AudioSource>().clip = btnSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
 	}
 
 	public void Buy_Button_Up () {

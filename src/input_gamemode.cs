@@ -13,7 +13,7 @@ public class input_gamemode : MonoBehaviour {
 
 	void Start () {
 	  // Button sound volume defaults to 1 when never saved.
-	  GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
+	  GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
 	  loading_text.SetActive(false);
     QuitPage.SetActive(false);
 	}
@@ -25,8 +25,8 @@ public class input_gamemode : MonoBehaviour {
 }
 
   public void back_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void back_Up(){
   Application.LoadLevel("Car_selection");  
@@ -39,8 +39,8 @@ public class input_gamemode : MonoBehaviour {
   oneWay = true;
   Timetrial = false;
   freeDrive = false;
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
 public void oneWay_Up(){
 // All three modes go to the same track screen; only the static flags differ.
@@ -52,8 +52,8 @@ loading_text.SetActive(true);
         Timetrial = true;
         freeDrive = false;
         oneWay = false;
-        Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-        Camera.main.GetComponent<AudioSource>().audio.Play();
+        Camera.main.GetComponent<AudioSource>().clip = pressSound;
+        Camera.main.GetComponent<AudioSource>().Play();
     }
     public void TimeTrial_Up()
     {
@@ -64,8 +64,8 @@ loading_text.SetActive(true);
   freeDrive = true;
     Timetrial = false;
    oneWay = false;
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
 public void FreeDrive_Up(){
 Application.LoadLevel("Track_selection");   
@@ -73,15 +73,15 @@ loading_text.SetActive(true);
 }
 
  public void QuitPage_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void QuitPage_Up(){
     Application.Quit();
   }
   public void cancelQuit_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void cancelQuit_Up(){
     QuitPage.SetActive(false);

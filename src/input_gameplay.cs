@@ -29,10 +29,10 @@ public class input_gameplay : MonoBehaviour {
       // The music source is found by name, so a scene object called background_music must exist.
       bgsound = GameObject.Find("background_music").audio;
       // Both volumes default to 1 when never saved, and sliders start at the stored values.
-      bgsound.GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Music_Volume",1.0f);
+      bgsound.volume = PlayerPrefs.GetFloat("Music_Volume",1.0f);
       slider_Music.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("Music_Volume",1.0f);
 
-      btn_sound.GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
+      btn_sound.volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
       slider_sound.GetComponent<UnityEngine.UI.Slider>().value = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
       loading_text.SetActive(false);
 	}
@@ -47,18 +47,18 @@ public class input_gameplay : MonoBehaviour {
       // Volumes follow the sliders only while a slider is held, so other slider changes do
       // nothing.
       if(Music){                                                  
-        bgsound.GetComponent<AudioSource>().audio.volume = slider_Music.GetComponent<UnityEngine.UI.Slider>().value;
+        bgsound.volume = slider_Music.GetComponent<UnityEngine.UI.Slider>().value;
       }
 
       if(Sound){                                                  
-        btn_sound.GetComponent<AudioSource>().audio.volume = slider_sound.GetComponent<UnityEngine.UI.Slider>().value;
+        btn_sound.volume = slider_sound.GetComponent<UnityEngine.UI.Slider>().value;
       }
     
   }
   
   public void Play_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void Play_Up(){
       Application.LoadLevel("Car_selection"); 
@@ -69,8 +69,8 @@ public class input_gameplay : MonoBehaviour {
     
   
   public void Option_Down(){
-    maincamera.GetComponent<AudioSource>().audio.clip = pressSound;
-    maincamera.GetComponent<AudioSource>().audio.Play ();
+    maincamera.GetComponent<AudioSource>().clip = pressSound;
+    maincamera.GetComponent<AudioSource>().Play ();
   }
   public void Option_Up(){
     // Setting both flags keeps the settings page from being pulled both ways.
@@ -78,8 +78,8 @@ public class input_gameplay : MonoBehaviour {
     animation_page.UP = false;
   }
   public void Close_Down(){
-    maincamera.GetComponent<AudioSource>().audio.clip = pressSound;
-    maincamera.GetComponent<AudioSource>().audio.Play ();
+    maincamera.GetComponent<AudioSource>().clip = pressSound;
+    maincamera.GetComponent<AudioSource>().Play ();
   }
   public void Close_Up(){
     animation_page.UP = true;
@@ -122,15 +122,15 @@ public class input_gameplay : MonoBehaviour {
   }
   //for Quit page
   public void QuitPage_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void QuitPage_Up(){
     Application.Quit();
   }
   public void cancelQuit_Down(){
-    Camera.main.GetComponent<AudioSource>().audio.clip = pressSound;
-    Camera.main.GetComponent<AudioSource>().audio.Play ();
+    Camera.main.GetComponent<AudioSource>().clip = pressSound;
+    Camera.main.GetComponent<AudioSource>().Play ();
   }
   public void cancelQuit_Up(){
     quitPage.SetActive(false);

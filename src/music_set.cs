@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public class music_set : MonoBehaviour {
 	void Awake () {
-	  GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Music_Volume",1.0f);
+	  GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Music_Volume",1.0f);
 	}
 }

@@ -6,6 +6,6 @@ using UnityEngine;
 public class sound_set : MonoBehaviour {
 
 	void Awake () {
-	  GetComponent<AudioSource>().audio.volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
+	  GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("Sound_Volume",1.0f);
 	}
 }
