@@ -111,7 +111,7 @@ public class Change_Input_Settings : MonoBehaviour {
 	
 	public void Load_Level()
 	{
-		// Scene index 1 must be the gameplay scene in the build list.
+		// Scene index 1 is the main page in the build list.
 		Application.LoadLevel(1);
 	}
 	

@@ -9,11 +9,11 @@ public class Light_ambulance_Blue : MonoBehaviour {
     {
 
         // Every 1 s the blue material shows for 0.5 s, giving an even on/off flash.
-        InvokeRepeating("red_Light", 0.01f, 1);
+        InvokeRepeating("blue_Light", 0.01f, 1);
     
     }
 
-    void red_Light()
+    void blue_Light()
     {
 
         gameObject.renderer.material = blue;

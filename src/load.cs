@@ -6,7 +6,7 @@ public class load : MonoBehaviour {
         /// </summary>
         void Awake()
         {
-            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
               Application.LoadLevel("Main_page");
         }
 }
