@@ -299,12 +299,11 @@ public class Car_Controller_Kinematic : MonoBehaviour {
 		}
 		else
 		{
-			RaycastHit Hit1;
-			if (Physics.Raycast (Ray_Horn_R.position, transform.forward, out Hit1, Horn_Distance))
+			if (Physics.Raycast (Ray_Horn_R.position, transform.forward, out Hit, Horn_Distance))
 			{
-				if (Hit1.collider.tag == "Car_AI" && !Hit1.collider.GetComponent<Car_Controller_K_AI>().Is_Turning)
+				if (Hit.collider.tag == "Car_AI" && !Hit.collider.GetComponent<Car_Controller_K_AI>().Is_Turning)
 				{
-					Hit1.collider.GetComponent<Car_Controller_K_AI>().Check_For_Turn ();
+					Hit.collider.GetComponent<Car_Controller_K_AI>().Check_For_Turn ();
 				}
 			}
 		}

@@ -5,8 +5,8 @@ using UnityEngine;
 /// Player-car sensor: near-miss scoring, crash handling and road recycling.
 /// </summary>
 public class Detect_Collision : MonoBehaviour {
-	RaycastHit H;
-	Ray r;
+	RaycastHit hit;
+	Ray ray;
 
 	public Transform Near_sound;
 	public GameObject maincamera;
@@ -28,7 +28,6 @@ public class Detect_Collision : MonoBehaviour {
 		
 	void Awake(){
 		Crash_page.SetActive(false);
-		playerCar.GetComponent<Car_Controller_Kinematic>();
 	}
 
 	void Update () {	
@@ -36,9 +35,9 @@ public class Detect_Collision : MonoBehaviour {
 
 		// Side rays from N_L and N_R reach 1 unit; a hit on a traffic car above speed 50 scores 2
 		// points.
-		r=new Ray(N_L.transform.position,N_L.transform.forward);
+		ray=new Ray(N_L.transform.position,N_L.transform.forward);
 		
-		if(Physics.Raycast(r,out H,1.0f) && H.collider.tag=="Car_AI" && playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed > 50 && H.collider.GetComponent<Car_Controller_K_AI>().bonus)
+		if(Physics.Raycast(ray,out hit,1.0f) && hit.collider.tag=="Car_AI" && playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed > 50 && hit.collider.GetComponent<Car_Controller_K_AI>().bonus)
 		{
 			Camera.main.GetComponent<Score_manager>().Near_score1 +=2;
 
@@ -46,19 +45,19 @@ public class Detect_Collision : MonoBehaviour {
 				Instantiate(Near_sound,maincamera.transform.position,Quaternion.identity);
 				// Clears the car's bonus flag so one car pays only once even though the ray hits
 				// it on many frames.
-				H.collider.GetComponent<Car_Controller_K_AI>().bonus=false;
+				hit.collider.GetComponent<Car_Controller_K_AI>().bonus=false;
 
 		}
 		
-		r=new Ray(N_R.transform.position,N_R.transform.forward);
+		ray=new Ray(N_R.transform.position,N_R.transform.forward);
 		
-		if(Physics.Raycast(r,out H,1.0f) && H.collider.tag=="Car_AI" && playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed >50 && H.collider.GetComponent<Car_Controller_K_AI>().bonus){
+		if(Physics.Raycast(ray,out hit,1.0f) && hit.collider.tag=="Car_AI" && playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed >50 && hit.collider.GetComponent<Car_Controller_K_AI>().bonus){
 
 			Camera.main.GetComponent<Score_manager>().Near_score1 +=2;
 
 				Instantiate(NearScore_text,Fade_point.transform.position,Quaternion.identity);
 				Instantiate(Near_sound,maincamera.transform.position,Quaternion.identity);
-				H.collider.GetComponent<Car_Controller_K_AI>().bonus=false;
+				hit.collider.GetComponent<Car_Controller_K_AI>().bonus=false;
 		}
 
 		if (cameraShake) {
@@ -81,11 +80,11 @@ public class Detect_Collision : MonoBehaviour {
 		}
 
 	}
-	void OnTriggerEnter(Collider C)
+	void OnTriggerEnter(Collider other)
 	{
 		if(!input_gamemode.Timetrial)
 		{
-			if(C.gameObject.tag=="Car_AI")
+			if(other.gameObject.tag=="Car_AI")
 			{
 				// At exactly speed 40 neither branch runs and the contact is ignored.
 				if(playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed>40){
@@ -96,7 +95,7 @@ public class Detect_Collision : MonoBehaviour {
 					Invoke("Disable_camerashake",0.5f);
 					Camera.main.GetComponent<Score_manager>().crash=true;
 					playerCar.GetComponent<Car_Controller_Kinematic>().enabled=false;
-					C.gameObject.GetComponent<Car_Controller_K_AI>().enabled=false;
+					other.gameObject.GetComponent<Car_Controller_K_AI>().enabled=false;
 					playerCar.audio.volume=0;
 				}
 				else if(playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed <40){
@@ -106,7 +105,7 @@ public class Detect_Collision : MonoBehaviour {
 			}
 		}
 		if(input_gamemode.Timetrial){
-			if(C.gameObject.tag=="Car_AI")
+			if(other.gameObject.tag=="Car_AI")
 			{
 				if(playerCar.GetComponent<Car_Controller_Kinematic>().Current_Speed>40){
 					Instantiate(crash_sound,maincamera.transform.position,Quaternion.identity);
@@ -127,9 +126,9 @@ public class Detect_Collision : MonoBehaviour {
 				}
 			}
 		}
-		if(C.tag=="Road_End")
+		if(other.tag=="Road_End")
 		{
-			Camera.main.GetComponent<Change_Road>().Change_Road_Block(C.GetComponent<Next_Block_Pos>().Next_Pos_Transform.position);
+			Camera.main.GetComponent<Change_Road>().Change_Road_Block(other.GetComponent<Next_Block_Pos>().Next_Pos_Transform.position);
 		}
 		
 	}

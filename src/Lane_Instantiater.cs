@@ -23,15 +23,15 @@ public class Lane_Instantiater : MonoBehaviour {
 		IsSafe = true;
 	}
 	
-	private void OnTriggerEnter(Collider C1)
+	private void OnTriggerEnter(Collider other)
 	{
-		if( C1.tag == "Car_AI")
+		if( other.tag == "Car_AI")
 			IsSafe = ++Cars_Inside == 0;
 	}
 	
-	private void OnTriggerExit(Collider C2)
+	private void OnTriggerExit(Collider other)
 	{
-		if( C2.tag == "Car_AI")
+		if( other.tag == "Car_AI")
 			IsSafe = --Cars_Inside == 0;
 	}
 
@@ -60,8 +60,8 @@ public class Lane_Instantiater : MonoBehaviour {
 
 	private void Instantiate_Now()
 	{
-		GameObject CCt =  Instantiate(DH.Traffic_Cars[Random.Range(0, Max_Vehicles)], transform.position, transform.rotation) as GameObject;	
+		GameObject New_Car =  Instantiate(DH.Traffic_Cars[Random.Range(0, Max_Vehicles)], transform.position, transform.rotation) as GameObject;	
 		// Tells the spawned car which lane it belongs to.
-		CCt.GetComponent<Car_Controller_K_AI>().Current_Lane  = Lane_Number;
+		New_Car.GetComponent<Car_Controller_K_AI>().Current_Lane  = Lane_Number;
 	}								
 }
